@@ -50,11 +50,11 @@ namespace DraraRix.WF.Services
         }     
 
         /// <summary>
-        /// RawOrders is never cleared, so each Start call appends the file's rows to those already
-        /// parsed.
+        /// RawOrders is cleared first, so each Start call processes the file's rows as they are then.
         /// </summary>
         private void initialiseProcess_ExecuteCode(object sender, EventArgs e)
         {
+            RawOrders.Clear();
             ParseInputFile();
 
             Trace.WriteLine("Intialized, records = " + RawOrders.Count);

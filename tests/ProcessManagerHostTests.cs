@@ -58,6 +58,18 @@ namespace DraraRix.WF.Services.Tests
         }
 
         [Fact]
+        public void EachStartProcessesTheRowsOfTheFileOnce()
+        {
+            CallHost(client =>
+            {
+                client.Start(false);
+                client.Start(false);
+            });
+
+            Assert.Equal(8, StoredOrders().Count);
+        }
+
+        [Fact]
         public void SwitchOffAndIsSwitchedOnAreRefusedWhileTheHostKeepsServing()
         {
             CallHost(client =>
