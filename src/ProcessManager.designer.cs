@@ -121,12 +121,6 @@ namespace DraraRix.WF.Services {
             activitybind1.Name = "ProcessManager";
             activitybind1.Path = "ProcessResult";
             workflowparameterbinding1.SetBinding(global::System.Workflow.ComponentModel.WorkflowParameterBinding.ValueProperty, activitybind1);
-            global::System.Workflow.ComponentModel.WorkflowParameterBinding workflowparameterbinding2 = new global::System.Workflow.ComponentModel.WorkflowParameterBinding();
-            workflowparameterbinding2.ParameterName = "runHRG35";
-            global::System.Workflow.ComponentModel.ActivityBind activitybind2 = new global::System.Workflow.ComponentModel.ActivityBind();
-            activitybind2.Name = "ProcessManager";
-            activitybind2.Path = "FileToBeArchived";
-            workflowparameterbinding2.SetBinding(global::System.Workflow.ComponentModel.WorkflowParameterBinding.ValueProperty, activitybind2);
             global::System.Workflow.ComponentModel.WorkflowParameterBinding workflowparameterbinding3 = new global::System.Workflow.ComponentModel.WorkflowParameterBinding();
             workflowparameterbinding3.ParameterName = "fileToBeArchived";
             global::System.Workflow.ComponentModel.ActivityBind activitybind3 = new global::System.Workflow.ComponentModel.ActivityBind();
@@ -134,7 +128,6 @@ namespace DraraRix.WF.Services {
             activitybind3.Path = "FileToBeArchived";
             workflowparameterbinding3.SetBinding(global::System.Workflow.ComponentModel.WorkflowParameterBinding.ValueProperty, activitybind3);
             this.receiveActivityStarter.ParameterBindings.Add(workflowparameterbinding1);
-            this.receiveActivityStarter.ParameterBindings.Add(workflowparameterbinding2);
             this.receiveActivityStarter.ParameterBindings.Add(workflowparameterbinding3);
             global::System.Workflow.Activities.TypedOperationInfo typedoperationinfo1 = new global::System.Workflow.Activities.TypedOperationInfo();
             typedoperationinfo1.ContractType = typeof(global::DraraRix.WF.Services.IProcessManagerServices);
