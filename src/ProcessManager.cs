@@ -122,24 +122,24 @@ namespace DraraRix.WF.Services
         #region Utility Methods
         private void ParseInputFile()
         {
-            ExcelToDataTable clinicalEpisodesFile = new ExcelToDataTable(ConfigurationManager.AppSettings["InputFileLocation"].ToString());
-            DataTable clinicalEpisodeTable = clinicalEpisodesFile.GetDataTable("*", "Preorders");
-            for (int row = 0; row < clinicalEpisodeTable.Rows.Count; row++)
+            ExcelToDataTable preordersFile = new ExcelToDataTable(ConfigurationManager.AppSettings["InputFileLocation"].ToString());
+            DataTable preordersTable = preordersFile.GetDataTable("*", "Preorders");
+            for (int row = 0; row < preordersTable.Rows.Count; row++)
             {
                 // A blank first cell ends parsing, so rows after the first blank one are ignored
                 // even if filled.
-                if (clinicalEpisodeTable.Rows[row][0].ToString() == string.Empty)
+                if (preordersTable.Rows[row][0].ToString() == string.Empty)
                     break;
                 OrderDetail order = new OrderDetail();
                 // int.Parse and double.Parse throw on non-numeric cells, which aborts the whole
                 // parse.
-                order.PreOrderId = int.Parse(clinicalEpisodeTable.Rows[row][0].ToString());
-                order.MemberId = int.Parse(clinicalEpisodeTable.Rows[row][1].ToString());
-                order.Amount = double.Parse(clinicalEpisodeTable.Rows[row][2].ToString());
-                order.Weight = double.Parse(clinicalEpisodeTable.Rows[row][3].ToString());
+                order.PreOrderId = int.Parse(preordersTable.Rows[row][0].ToString());
+                order.MemberId = int.Parse(preordersTable.Rows[row][1].ToString());
+                order.Amount = double.Parse(preordersTable.Rows[row][2].ToString());
+                order.Weight = double.Parse(preordersTable.Rows[row][3].ToString());
                 // Only the exact text "1" counts as oversize; anything else is false.
-                order.Oversize = clinicalEpisodeTable.Rows[row][4].ToString() == "1" ? true : false;
-                order.ShippingCost = double.Parse(clinicalEpisodeTable.Rows[row][5].ToString());
+                order.Oversize = preordersTable.Rows[row][4].ToString() == "1" ? true : false;
+                order.ShippingCost = double.Parse(preordersTable.Rows[row][5].ToString());
                 RawOrders.Add(order);
             }
         }
