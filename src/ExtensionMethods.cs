@@ -13,9 +13,7 @@ namespace DraraRix.WF.Services
         /// </summary>
         public static List<OrderDetail> FilterZeroAmountOrders(this List<OrderDetail> orders)
         {
-            List<OrderDetail> ordersToProcess = new List<OrderDetail>();
-            ordersToProcess = orders.Where(o => o.Amount > 0).ToList();
-            return ordersToProcess;
+            return orders.Where(o => o.Amount > 0).ToList();
         }
 
         /// <summary>
@@ -24,9 +22,7 @@ namespace DraraRix.WF.Services
         /// </summary>
         public static double TotalAmountOrderedTillDate(this OrderDetail order)
         {          
-            OrderDataManager dataManager = new OrderDataManager();
-            double totalAmount = dataManager.GetTotalAmountOrdered(order.MemberId);
-            return totalAmount;
+            return new OrderDataManager().GetTotalAmountOrdered(order.MemberId);
         }
         
     }

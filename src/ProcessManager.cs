@@ -122,7 +122,7 @@ namespace DraraRix.WF.Services
         #region Utility Methods
         private void ParseInputFile()
         {
-            ExcelToDataTable preordersFile = new ExcelToDataTable(ConfigurationManager.AppSettings["InputFileLocation"].ToString());
+            ExcelToDataTable preordersFile = new ExcelToDataTable(ConfigurationManager.AppSettings["InputFileLocation"]);
             DataTable preordersTable = preordersFile.GetDataTable("*", "Preorders");
             for (int row = 0; row < preordersTable.Rows.Count; row++)
             {
@@ -138,7 +138,7 @@ namespace DraraRix.WF.Services
                 order.Amount = double.Parse(preordersTable.Rows[row][2].ToString());
                 order.Weight = double.Parse(preordersTable.Rows[row][3].ToString());
                 // Only the exact text "1" counts as oversize; anything else is false.
-                order.Oversize = preordersTable.Rows[row][4].ToString() == "1" ? true : false;
+                order.Oversize = preordersTable.Rows[row][4].ToString() == "1";
                 order.ShippingCost = double.Parse(preordersTable.Rows[row][5].ToString());
                 RawOrders.Add(order);
             }
