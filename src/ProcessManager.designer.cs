@@ -78,7 +78,7 @@ namespace DraraRix.WF.Services {
             // 
             this.whileAllProcessed.Activities.Add(this.invokeWorker);
             global::System.Workflow.Activities.Rules.RuleConditionReference ruleconditionreference1 = new global::System.Workflow.Activities.Rules.RuleConditionReference();
-            ruleconditionreference1.ConditionName = "WhileAllPatientProcessed";
+            ruleconditionreference1.ConditionName = "WhileAllOrdersProcessed";
             this.whileAllProcessed.Condition = ruleconditionreference1;
             this.whileAllProcessed.Name = "whileAllProcessed";
             // 
